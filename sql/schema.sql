@@ -1,0 +1,47 @@
+-- The ticker database that the Stats Reader writes (superticker by default): the tables and
+-- columns that FormMain.cs and UpdateDB.cs use.
+CREATE TABLE IF NOT EXISTS sr_users_hub (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  hub_name VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS league (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  code VARCHAR(32) NOT NULL,
+  name VARCHAR(100) NOT NULL,
+  sport VARCHAR(32) NOT NULL,
+  hubID INT NULL
+);
+
+CREATE TABLE IF NOT EXISTS team (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  code VARCHAR(16) NULL,
+  name VARCHAR(100) NULL,
+  location VARCHAR(100) NULL,
+  datafeedChar VARCHAR(64) NULL,
+  leagueID INT NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS score (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  leagueID INT NOT NULL,
+  hteamID INT NOT NULL,
+  vteamID INT NOT NULL,
+  gamestate VARCHAR(32) NOT NULL,
+  hscore VARCHAR(16) NOT NULL,
+  vscore VARCHAR(16) NOT NULL,
+  output TINYINT NOT NULL,
+  status VARCHAR(64) NOT NULL,
+  gamestart DATETIME NOT NULL,
+  expires DATETIME NOT NULL,
+  onairstart DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  datafeedID BIGINT NULL,
+  sourceID INT NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS score_tag (
+  scoreID INT NOT NULL,
+  `key` VARCHAR(64) NOT NULL,
+  value VARCHAR(255) NULL,
+  type VARCHAR(16) NOT NULL
+);
