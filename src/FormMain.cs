@@ -429,7 +429,7 @@ namespace dummyReader
             if (comboBoxFormat.SelectedIndex < 0 && comboBoxFormat.Items.Count > 0)
             {
                 comboBoxFormat.SelectedIndex = 0;
-                formatFile = comboBoxFormat.Text;
+                this.formatFile = formatFile = comboBoxFormat.Text;
             }
             ignoreEvents = false;
 

@@ -180,7 +180,7 @@ namespace dummyReader
 
                             if (DateTime.Now.Hour <= 3) //Set gamedate to yesterday
                             {
-                                if ((game.gamestart.AddDays(1) != DateTime.Now.Date))
+                                if ((game.gamestart.Date.AddDays(1) != DateTime.Now.Date))
                                 {
                                     continue;
                                 }
@@ -536,7 +536,7 @@ namespace dummyReader
 
                             if (DateTime.Now.Hour <= 3) //Set gamedate to yesterday
                             {
-                                if ((game.gamestart.AddDays(1) != DateTime.Now.Date))
+                                if ((game.gamestart.Date.AddDays(1) != DateTime.Now.Date))
                                 {
                                     continue;
                                 }
@@ -718,8 +718,8 @@ namespace dummyReader
                                 }
                                 else if (period >= 5) //OT
                                 {
-                                    string value3 = statusFormats.dictFormatStatus["Overtime"].formatLong;
-                                    string value4 = statusFormats.dictFormatStatus["Overtime"].formatShort;
+                                    game.status = statusFormats.dictFormatStatus["Overtime"].formatLong;
+                                    game.statusShort = statusFormats.dictFormatStatus["Overtime"].formatShort;
                                 }
                                 else //End of Quarter 
                                 {
@@ -741,8 +741,8 @@ namespace dummyReader
                                 //'Check for Overtime (OT) periods
                                 if (period >= 5)
                                 {
-                                    string value3 = statusFormats.dictFormatStatus["Overtime"].formatLong;
-                                    string value4 = statusFormats.dictFormatStatus["Overtime"].formatShort;
+                                    game.status = statusFormats.dictFormatStatus["Overtime"].formatLong;
+                                    game.statusShort = statusFormats.dictFormatStatus["Overtime"].formatShort;
                                 }
                                 else //Show minutes and seconds until end of quarter
                                 {
@@ -882,7 +882,7 @@ namespace dummyReader
 
                             if (DateTime.Now.Hour <= 3) //Set gamedate to yesterday
                             {
-                                if ((game.gamestart.AddDays(1) != DateTime.Now.Date))
+                                if ((game.gamestart.Date.AddDays(1) != DateTime.Now.Date))
                                 {
                                     continue;
                                 }
@@ -1259,7 +1259,7 @@ namespace dummyReader
 
                             if (DateTime.Now.Hour <= 3) //Set gamedate to yesterday
                             {
-                                if ((game.gamestart.AddDays(1) != DateTime.Now.Date))
+                                if ((game.gamestart.Date.AddDays(1) != DateTime.Now.Date))
                                 {
                                     continue;
                                 }
@@ -1587,7 +1587,7 @@ namespace dummyReader
 
                             if (DateTime.Now.Hour <= 3) //Set gamedate to yesterday
                             {
-                                if ((game.gamestart.AddDays(1) != DateTime.Now.Date))
+                                if ((game.gamestart.Date.AddDays(1) != DateTime.Now.Date))
                                 {
                                     continue;
                                 }
@@ -1627,14 +1627,14 @@ namespace dummyReader
                         }
 
                         int wins, losses, overtimelosses, gamepoints;
-                        wins = (int)sportsScore.vrecord.Attribute("wins");
-                        losses = (int)sportsScore.vrecord.Attribute("losses");
-                        overtimelosses = (int)sportsScore.vrecord.Attribute("overtime-losses");
-                        // Points count 2 per win and 1 per overtime loss. For example, 30-20-5
-                        // gives 65 PTS.
-                        gamepoints = (wins * 2) + overtimelosses;
                         if (sportsScore.vrecord != null)
                         {
+                            wins = (int)sportsScore.vrecord.Attribute("wins");
+                            losses = (int)sportsScore.vrecord.Attribute("losses");
+                            overtimelosses = (int)sportsScore.vrecord.Attribute("overtime-losses");
+                            // Points count 2 per win and 1 per overtime loss. For example, 30-20-5
+                            // gives 65 PTS.
+                            gamepoints = (wins * 2) + overtimelosses;
                             game.vRecord = String.Format("{0}-{1}-{2} {3}PTS", wins, losses, overtimelosses, gamepoints);
                         }
 
@@ -1655,12 +1655,12 @@ namespace dummyReader
                             game.hshots = (string)sportsScore.home.Element("linescore").Attribute("shots");
                         }
 
-                        wins = (int)sportsScore.hrecord.Attribute("wins");
-                        losses = (int)sportsScore.hrecord.Attribute("losses");
-                        overtimelosses = (int)sportsScore.hrecord.Attribute("overtime-losses");
-                        gamepoints = (wins * 2) + overtimelosses;
                         if (sportsScore.hrecord != null)
                         {
+                            wins = (int)sportsScore.hrecord.Attribute("wins");
+                            losses = (int)sportsScore.hrecord.Attribute("losses");
+                            overtimelosses = (int)sportsScore.hrecord.Attribute("overtime-losses");
+                            gamepoints = (wins * 2) + overtimelosses;
                             game.hRecord = String.Format("{0}-{1}-{2} {3}PTS", wins, losses, overtimelosses, gamepoints);
                         }
 
