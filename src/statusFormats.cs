@@ -86,7 +86,7 @@ namespace dummyReader
         {
             // The path is relative, so it resolves against the process's current working
             // directory.
-            string formatPath = FORMAT_DIR + "\\" + formatfile;
+            string formatPath = Path.Combine(FORMAT_DIR, formatfile);
             // A missing file is skipped without any error, so the built-in defaults stay in
             // effect.
             if (File.Exists(formatPath))
