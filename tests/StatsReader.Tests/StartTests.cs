@@ -51,7 +51,7 @@ public class StartTests : Harness
         Assert.Contains("default", Get<ComboBox>(fresh, "comboBoxFormat").Items.Cast<string>());
         Assert.False(Get<bool>(fresh, "dbOK"));
         Assert.Equal(300000, Get<Timer>(fresh, "timerTestDatabase").Interval);
-        Dispose();
+        Application.OpenForms.OfType<FormInstances>().Single().Close();
 
         Instance instance = TestInstance("NFL|NBA");
         instance.statsLogin = "reader";
