@@ -54,10 +54,7 @@ namespace dummyReader
         private void OpenInstance(Instance instance)
         {
             FormMain form = new FormMain();
-            if (instance != null)
-            {
-                form.Settings(instance);
-            }
+            form.Settings(instance ?? form.GetInstance());
             form.FormClosed += (sender, e) => instances.Remove(form);
             instances.Add(form);
             form.Show();

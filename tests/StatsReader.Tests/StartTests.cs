@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -46,8 +47,11 @@ public class StartTests : Harness
     [Fact]
     public void StartOpensTheSavedInstancesOrOneWithDefaults()
     {
+        XMLParser.onAirTime = XMLParser.expiryTime = default(DateTime);
         FormMain fresh = Start().Single();
-        Assert.Equal("Stats Reader", fresh.Text);
+        Assert.Equal(string.Empty, fresh.Text);
+        Assert.Equal(new TimeSpan(11, 59, 0), XMLParser.onAirTime.TimeOfDay);
+        Assert.Equal(new TimeSpan(12, 0, 0), XMLParser.expiryTime.TimeOfDay);
         Assert.Contains("default", Get<ComboBox>(fresh, "comboBoxFormat").Items.Cast<string>());
         Assert.False(Get<bool>(fresh, "dbOK"));
         Assert.Equal(300000, Get<Timer>(fresh, "timerTestDatabase").Interval);
