@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using MySql.Data.MySqlClient;
 using Telerik.WinControls.UI;
 using dummyReader;
@@ -21,6 +22,7 @@ public abstract class Harness : IDisposable
     protected const string Database = "superticker_test";
     protected const string Password = "updater";
     protected const string FeedURL = "http://127.0.0.1:8480/test";
+    protected static readonly XmlSerializer serializer = new XmlSerializer(typeof(List<Instance>));
     protected static readonly string Served = Path.Combine(FindRepo(), "stubs", "www");
     protected readonly List<string> messages = new List<string>();
     protected DialogResult answer = DialogResult.Yes;
@@ -83,14 +85,29 @@ public abstract class Harness : IDisposable
         return instance;
     }
 
-    /// <summary>Opens an instance window as the start does, and waits for its background connection.</summary>
-    protected FormMain Open(Instance instance)
+    protected static void Save(params Instance[] instances)
     {
-        FormMain form = new FormMain();
-        form.Settings(instance);
-        form.Show();
-        PumpUntil(() => Get<bool>(form, "dbOK") || Get<System.Windows.Forms.Timer>(form, "timerTestDatabase").Enabled);
-        return form;
+        using (StreamWriter writer = new StreamWriter(FormInstances.SETTINGS_FILE))
+        {
+            serializer.Serialize(writer, instances.ToList());
+        }
+    }
+
+    /// <summary>Starts the program as Main does, and waits for each instance window's background connection.</summary>
+    protected static List<FormMain> Start()
+    {
+        new FormInstances().Show();
+        PumpUntil(() => Application.OpenForms.OfType<FormMain>().Any());
+        List<FormMain> forms = Application.OpenForms.OfType<FormMain>().ToList();
+        PumpUntil(() => forms.All(f => Get<bool>(f, "dbOK") || Get<System.Windows.Forms.Timer>(f, "timerTestDatabase").Enabled));
+        return forms;
+    }
+
+    /// <summary>Starts the program with this one instance saved, and returns its window.</summary>
+    protected static FormMain Open(Instance instance)
+    {
+        Save(instance);
+        return Start().Single();
     }
 
     /// <summary>On the Run page, presses Play if the feed is off, then Read Now, and waits for the read; returns the status box.</summary>

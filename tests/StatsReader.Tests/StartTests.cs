@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Telerik.WinControls.UI;
 using Xunit;
 using dummyReader;
@@ -11,31 +10,12 @@ using dummyReader;
 /// <summary>Jobs 1 to 3: the start opens, saves and deletes the instance windows.</summary>
 public class StartTests : Harness
 {
-    private static readonly XmlSerializer serializer = new XmlSerializer(typeof(List<Instance>));
-
-    private static void Save(params Instance[] instances)
-    {
-        using (StreamWriter writer = new StreamWriter(FormInstances.SETTINGS_FILE))
-        {
-            serializer.Serialize(writer, instances.ToList());
-        }
-    }
-
     private static List<Instance> Saved()
     {
         using (StreamReader reader = new StreamReader(FormInstances.SETTINGS_FILE))
         {
             return (List<Instance>)serializer.Deserialize(reader);
         }
-    }
-
-    private static List<FormMain> Start()
-    {
-        new FormInstances().Show();
-        PumpUntil(() => Application.OpenForms.OfType<FormMain>().Any());
-        List<FormMain> forms = Application.OpenForms.OfType<FormMain>().ToList();
-        PumpUntil(() => forms.All(f => Get<bool>(f, "dbOK") || Get<Timer>(f, "timerTestDatabase").Enabled));
-        return forms;
     }
 
     private static List<string> Leagues(FormMain form)
