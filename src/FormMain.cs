@@ -614,8 +614,8 @@ namespace dummyReader
                     while (reader.Read())
                     {
                         string key = reader.GetString(1);
-                        // Adding a hub_name that already exists in contentGroups throws, because
-                        // Dictionary.Add does not accept duplicate keys.
+                        // A hub_name that stands twice is listed once, with the first row's ID.
+                        if (contentGroups.ContainsKey(key)) continue;
                         contentGroups.Add(key, reader.GetInt32(0));
                         comboBoxContentGroup.Items.Add(key);
                     }
@@ -636,7 +636,8 @@ namespace dummyReader
             // turned off once a connection succeeds.
             timerTestDatabase.Enabled = !dbOK;
             comboBoxContentGroup.Enabled = dbOK;
-            timerDatafeed.Enabled = radButtonReadNow.Enabled = dbOK && enabled;
+            // While a read runs, its completed handler restarts the countdown and Read Now.
+            timerDatafeed.Enabled = radButtonReadNow.Enabled = dbOK && enabled && !bgWorkerDatafeed.IsBusy;
         }
 
         private void buttonTestDBConnect_Click(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
 using Telerik.WinControls.UI;
 using Xunit;
 using dummyReader;
@@ -11,8 +12,9 @@ public class ConnectionTests : Harness
     [Fact]
     public void TestConnectionReportsAndRetestsTheDatabase()
     {
-        Sql("INSERT INTO sr_users_hub (hub_name) VALUES ('North'), ('South')");
-        Instance instance = TestInstance(string.Empty);
+        Sql("INSERT INTO sr_users_hub (hub_name) VALUES ('North'), ('South'), ('North')");
+        Serve("NHL");
+        Instance instance = TestInstance("NHL");
         instance.MySQLPassword = "wrong";
         FormMain form = Open(instance);
         Assert.False(Get<bool>(form, "dbOK"));
@@ -36,6 +38,25 @@ public class ConnectionTests : Harness
         Call(form, "timerTestDatabase_Tick", null, null);
         PumpUntil(() => Get<bool>(form, "dbOK"));
         Assert.False(Get<Timer>(form, "timerTestDatabase").Enabled);
+
+        // A test while a read is held up leaves Read Now and the countdown off until the read ends.
+        RadPageView pages = Get<RadPageView>(form, "radPageViewMain");
+        pages.SelectedPage = Get<RadPageViewPage>(form, "radPageRun");
+        Get<RadButton>(form, "radButtonPlayPause").PerformClick();
+        using (MySqlConnection holder = new MySqlConnection(ConnectionString + ";Pooling=false"))
+        {
+            holder.Open();
+            new MySqlCommand("LOCK TABLES score WRITE", holder).ExecuteNonQuery();
+            Get<RadButton>(form, "radButtonReadNow").PerformClick();
+            pages.SelectedPage = Get<RadPageViewPage>(form, "radPageSetup");
+            Get<RadButton>(form, "radButtonTestDBConnect").PerformClick();
+            Assert.Equal("Successful connection to database.", messages.Last());
+            Assert.False(Get<RadButton>(form, "radButtonReadNow").Enabled);
+            Assert.False(Get<Timer>(form, "timerDatafeed").Enabled);
+        }
+        PumpUntil(() => Get<TextBox>(form, "textBoxStatus").Text.Contains("Feed read successfully."));
+        Assert.True(Get<RadButton>(form, "radButtonReadNow").Enabled);
+        Assert.True(Get<Timer>(form, "timerDatafeed").Enabled);
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public abstract class Harness : IDisposable
     protected const string Database = "superticker_test";
     protected const string Password = "updater";
     protected const string FeedURL = "http://127.0.0.1:8480/test";
+    protected static readonly string ConnectionString = string.Format("server=localhost;user id=Updater;password={0};database={1};SSL Mode=None", Password, Database);
     protected static readonly XmlSerializer serializer = new XmlSerializer(typeof(List<Instance>));
     protected static readonly string Served = Path.Combine(FindRepo(), "stubs", "www");
     protected readonly List<string> messages = new List<string>();
@@ -178,7 +179,7 @@ public abstract class Harness : IDisposable
     protected static List<object[]> Sql(string sql)
     {
         List<object[]> rows = new List<object[]>();
-        using (MySqlConnection connection = new MySqlConnection(string.Format("server=localhost;user id=Updater;password={0};database={1};SSL Mode=None", Password, Database)))
+        using (MySqlConnection connection = new MySqlConnection(ConnectionString))
         using (MySqlCommand command = new MySqlCommand(sql, connection))
         {
             connection.Open();
