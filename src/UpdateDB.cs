@@ -64,8 +64,8 @@ namespace dummyReader
             // The league and sport are taken from the first game only, so every game in one call
             // must belong to the same league. An empty list throws here, before any logging.
             Dictionary<string, int> teamIDs = GetLeagueAndTeams(instanceName, games[0].leagueName, games[0].sport, hubID, out leagueID);
-            // GetLeagueAndTeams leaves leagueID at 0 when its query or insert fails. Nothing is
-            // written for this batch in that case.
+            // GetLeagueAndTeams leaves leagueID at 0 when one of its queries or its insert fails.
+            // Nothing is written for this batch in that case.
             if(leagueID == 0)
             {
                 return;
@@ -87,17 +87,18 @@ namespace dummyReader
                         game.vscore = reader.GetString(4);
                         game.hscore = reader.GetString(5);
 
-                        // datafeedID is the key matched against game.datafeedId. A duplicate
-                        // datafeedID in one league makes Add throw, and the catch below leaves
-                        // currentGames partly filled. Games missing from it are then treated as
-                        // new and inserted again.
-                        currentGames.Add(datafeedID, game);
+                        // datafeedID is the key matched against game.datafeedId. A datafeedID
+                        // that stands twice in one league keeps the last row read.
+                        currentGames[datafeedID] = game;
                     }
                 }
             }
             catch (Exception ex)
             {
+                // Without the stored games every game would be inserted again, so nothing is
+                // written for this batch.
                 ErrorLog.Log(ErrorLogType.SQL_Error, instanceName + ": UpdateGames(): " + ex.Message);
+                return;
             }
 
             try
@@ -191,7 +192,8 @@ namespace dummyReader
                             // Keys are the stored datafeedChar values, which UpdateGame builds as
                             // leagueName plus the feed team ID, for example "NHL" + "12" gives
                             // "NHL12".
-                            teamIDs.Add(reader.GetString(1), reader.GetInt32(0));
+                            // A datafeedChar that stands twice keeps the last row read.
+                            teamIDs[reader.GetString(1)] = reader.GetInt32(0);
                         }
                     }
                 }
@@ -200,6 +202,7 @@ namespace dummyReader
             catch (Exception e)
             {
                 ErrorLog.Log(ErrorLogType.SQL_Error, instanceName + ": GetLeagueAndTeams(): " + e.Message);
+                leagueID = 0;
             }
 
             return teamIDs;

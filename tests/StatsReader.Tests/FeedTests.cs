@@ -81,9 +81,14 @@ public class FeedTests : Harness
 
         Serve("NHL", xml => xml.Replace("score=\"2\" shots=\"18\"", "score=\"3\" shots=\"19\"").Replace("score=\"3\" shots=\"30\"", "score=\"3\" shots=\"31\""));
         Serve("MLB", xml => xml.Replace("balls=\"2\"", "balls=\"3\""));
+        // A stored game and a team that stand twice in the league, the copies read first.
+        Sql("INSERT INTO score (ID, leagueID, hteamID, vteamID, gamestate, hscore, vscore, output, status, gamestart, expires, datafeedID, sourceID) " +
+            "SELECT -1, leagueID, hteamID, vteamID, gamestate, hscore, vscore, output, status, gamestart, expires, datafeedID, sourceID FROM score WHERE datafeedID=4001");
+        Sql("INSERT INTO team (ID, code, name, location, datafeedChar, leagueID) SELECT -1, code, name, location, datafeedChar, leagueID FROM team WHERE datafeedChar LIKE 'MLB%' ORDER BY ID LIMIT 1");
         ReadNow(form);
 
-        Assert.Equal(4, Count("score"));
+        Assert.Equal(5, Count("score"));
+        Assert.Equal(9, Count("team"));
         Assert.Equal("3", Score(5001, "vscore"));
         Assert.Equal("19", Tag(5001, "vshots"));
         Assert.Equal("30", Tag(5002, "vshots"));
