@@ -1409,10 +1409,9 @@ namespace dummyReader
                         //'Check if game went to extra innings (>9)
                         if (game.state == "Final")
                         {
-                            // A final with any inning count other than 9 gets the extra-innings
-                            // text. For example, 11 innings fills <n> with 11 and <nth> with
-                            // listNth[10].
-                            if (innings != 9)
+                            // A final after more than 9 innings gets the extra-innings text. For
+                            // example, 11 innings fills <n> with 11 and <nth> with listNth[10].
+                            if (innings > 9)
                             {
                                 string longValue = statusFormats.dictFormatStatusBaseball["Final Extra Innings"].formatLong;
                                 string shortValue = statusFormats.dictFormatStatusBaseball["Final Extra Innings"].formatShort;
