@@ -374,7 +374,7 @@ namespace dummyReader
             // 
             this.numericUpDownMySQLPort.Location = new System.Drawing.Point(428, 22);
             this.numericUpDownMySQLPort.Maximum = new decimal(new int[] {
-            65353,
+            65535,
             0,
             0,
             0});

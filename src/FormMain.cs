@@ -827,7 +827,10 @@ namespace dummyReader
                     // leaves the database untouched.
                     if (games.Count > 0)
                     {
-                        UpdateDB.UpdateGames(instanceName, games, hubID, hubClause);
+                        int? hub;
+                        string clause;
+                        lock (locker) { hub = hubID; clause = hubClause; }
+                        UpdateDB.UpdateGames(instanceName, games, hub, clause);
                     }
                 }
                 catch (Exception ex)
@@ -929,20 +932,23 @@ namespace dummyReader
 
         /// <summary>
         /// Stores the SQL fragment that UpdateDB appends to limit updates to the selected hub. The
-        /// value comes from an integer taken from the database, and hubClause is read under the
-        /// lock from the worker thread.
+        /// value comes from an integer taken from the database, and hubID and hubClause are set
+        /// together under the lock, so the worker thread reads a matching pair.
         /// </summary>
         private void comboBoxContentGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
             contentGroup = comboBoxContentGroup.Text;
-            contentGroups.TryGetValue(contentGroup, out hubID);
-            if (hubID != null) 
-            { 
-                hubClause = string.Format(" AND hubID={0}", hubID); 
-            }
-            else 
-            { 
-                hubClause = " AND hubID IS NULL"; 
+            lock (locker)
+            {
+                contentGroups.TryGetValue(contentGroup, out hubID);
+                if (hubID != null) 
+                { 
+                    hubClause = string.Format(" AND hubID={0}", hubID); 
+                }
+                else 
+                { 
+                    hubClause = " AND hubID IS NULL"; 
+                }
             }
         }
 
