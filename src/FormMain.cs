@@ -606,7 +606,7 @@ namespace dummyReader
                 contentGroups.Clear();
                 // "Global" maps to a null hub ID, which turns into the "hubID IS NULL" clause.
                 comboBoxContentGroup.Items.Add("Global");
-                contentGroups.Add("Global", (int?)null);
+                contentGroups.Add("Global", null);
                 dbCommandGUI.CommandText = "SELECT ID, hub_name FROM sr_users_hub";
                 MySqlDataReader reader = dbCommandGUI.ExecuteReader();
                 if (reader.HasRows)

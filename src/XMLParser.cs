@@ -155,7 +155,6 @@ namespace dummyReader
                         game.datafeedId = sportsScore.gamecode;
 
                         //Parse the game start time
-                        DateTime now = DateTime.Now;
                         int year,
                             month,
                             day,
@@ -513,7 +512,6 @@ namespace dummyReader
                         game.datafeedId = sportsScore.gamecode;
 
                         //Parse the game start time
-                        DateTime now = DateTime.Now;
                         int year,
                             month,
                             day,
@@ -859,7 +857,6 @@ namespace dummyReader
                         game.datafeedId = sportsScore.gamecode;
 
                         //Parse the game start time
-                        DateTime now = DateTime.Now;
                         int year,
                             month,
                             day,
@@ -1236,7 +1233,6 @@ namespace dummyReader
                             game.doubleHeaderGame2 = (sportsScore.doubleHeaderGame==2);
                         }
                         //Parse the game start time
-                        DateTime now = DateTime.Now;
                         int year,
                             month,
                             day,
@@ -1563,7 +1559,6 @@ namespace dummyReader
                         game.datafeedId = sportsScore.gamecode;
 
                         //Parse the game start time
-                        DateTime now = DateTime.Now;
                         int year,
                             month,
                             day,
@@ -1884,13 +1879,13 @@ namespace dummyReader
                                 {
                                     // Example: period 7 gives 7 - 3 = 4, the fourth overtime, with
                                     // listNth[3].
-                                    int period2 = (playPeriod - 3);
+                                    int adjPeriod = (playPeriod - 3);
                                     string longValue = statusFormats.dictFormatStatus["Final Overtime 2, 3, 4,..."].formatLong;
                                     string shortValue = statusFormats.dictFormatStatus["Final Overtime 2, 3, 4,..."].formatShort;
-                                    longValue = longValue.Replace("<n>", period2.ToString());
-                                    shortValue = shortValue.Replace("<n>", period2.ToString());
-                                    longValue = longValue.Replace("<nth>", statusFormats.listNth[period2 - 1]);
-                                    shortValue = shortValue.Replace("<nth>", statusFormats.listNth[period2 - 1]);
+                                    longValue = longValue.Replace("<n>", adjPeriod.ToString());
+                                    shortValue = shortValue.Replace("<n>", adjPeriod.ToString());
+                                    longValue = longValue.Replace("<nth>", statusFormats.listNth[adjPeriod - 1]);
+                                    shortValue = shortValue.Replace("<nth>", statusFormats.listNth[adjPeriod - 1]);
 
                                     game.status = longValue;
                                     game.statusShort = shortValue;
