@@ -446,7 +446,7 @@ namespace dummyReader
             this.radButtonTestDBConnect.Size = new System.Drawing.Size(107, 37);
             this.radButtonTestDBConnect.TabIndex = 37;
             this.radButtonTestDBConnect.Text = "Test Connection";
-            this.radButtonTestDBConnect.Click += new System.EventHandler(this.buttonTestDBConnect_Click);
+            this.radButtonTestDBConnect.Click += new System.EventHandler(this.radButtonTestDBConnect_Click);
             // 
             // textBoxMysqlDatabase
             // 
@@ -557,8 +557,8 @@ namespace dummyReader
             // 
             // bgWorkerDatafeed
             // 
-            this.bgWorkerDatafeed.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerDatafeed_DoWork);
-            this.bgWorkerDatafeed.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerDatafeed_RunWorkerCompleted);
+            this.bgWorkerDatafeed.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgWorkerDatafeed_DoWork);
+            this.bgWorkerDatafeed.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bgWorkerDatafeed_RunWorkerCompleted);
             // 
             // bgWorkerLoading
             // 
@@ -650,7 +650,7 @@ namespace dummyReader
             this.radButtonReadNow.Size = new System.Drawing.Size(134, 38);
             this.radButtonReadNow.TabIndex = 38;
             this.radButtonReadNow.Text = "Read Now";
-            this.radButtonReadNow.Click += new System.EventHandler(this.buttonReadNow_Click);
+            this.radButtonReadNow.Click += new System.EventHandler(this.radButtonReadNow_Click);
             // 
             // radPageLeagues
             // 
@@ -810,7 +810,7 @@ namespace dummyReader
             this.dateTimePickerOnAir.ShowUpDown = true;
             this.dateTimePickerOnAir.Size = new System.Drawing.Size(112, 21);
             this.dateTimePickerOnAir.TabIndex = 6;
-            this.dateTimePickerOnAir.ValueChanged += new System.EventHandler(this.dateTimePickerAddNew_ValueChanged);
+            this.dateTimePickerOnAir.ValueChanged += new System.EventHandler(this.dateTimePickerOnAir_ValueChanged);
             // 
             // label11
             // 

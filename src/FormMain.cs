@@ -640,7 +640,7 @@ namespace dummyReader
             timerDatafeed.Enabled = radButtonReadNow.Enabled = dbOK && enabled && !bgWorkerDatafeed.IsBusy;
         }
 
-        private void buttonTestDBConnect_Click(object sender, EventArgs e)
+        private void radButtonTestDBConnect_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
             MySQLServer = textBoxMysqlServer.Text;
@@ -703,7 +703,7 @@ namespace dummyReader
         /// does not count as a failure. When errMsg holds text, it is the message of the last
         /// league that failed.
         /// </summary>
-        private void backgroundWorkerDatafeed_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void bgWorkerDatafeed_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (errMsg.Length == 0)
             {
@@ -731,7 +731,7 @@ namespace dummyReader
         /// Runs on a worker thread with its own connection (dbConn), separate from the GUI
         /// connection, so the periodic database test cannot interfere with a read in progress.
         /// </summary>
-        private void backgroundWorkerDatafeed_DoWork(object sender, DoWorkEventArgs e)
+        private void bgWorkerDatafeed_DoWork(object sender, DoWorkEventArgs e)
         {
             HashSet<string> listLeagues = (HashSet<string>)e.Argument;
             // DBInit builds a new connection each cycle, so MySQL setting changes take effect on
@@ -854,7 +854,7 @@ namespace dummyReader
         /// Setting the countdown to 1 makes the next decrement reach 0, so the same read path as
         /// the timer runs right away.
         /// </summary>
-        private void buttonReadNow_Click(object sender, EventArgs e)
+        private void radButtonReadNow_Click(object sender, EventArgs e)
         {
             clockSeconds = 1;
             timerDatafeed_Tick(null, null);
@@ -958,7 +958,7 @@ namespace dummyReader
             gamestartAdjust = (int)numericUpDownGamestartAdjust.Value;
         }
 
-        private void dateTimePickerAddNew_ValueChanged(object sender, EventArgs e)
+        private void dateTimePickerOnAir_ValueChanged(object sender, EventArgs e)
         {
             if (ignoreEvents) return;
             onAirTime = dateTimePickerOnAir.Value;
